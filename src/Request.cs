@@ -1,0 +1,7 @@
+namespace AutomaticCashManager
+{
+    public abstract class Request
+    {
+        protected Request() { }
+    }
+}
