@@ -49,7 +49,7 @@ namespace AutomaticCashManager
                     cancelPayment();
                 }
 
-                return false;
+                return r;
             }
             catch (Exception ex)
             {
@@ -585,6 +585,7 @@ namespace AutomaticCashManager
         {
             try
             {
+                _deposit = false;
                 var requestModel = new StopDepositRequest
                 {
                 };

@@ -1,6 +1,4 @@
 using AutomaticCashManager;
-using Common.Data;
-using StandardHelper;
 using System.Text.Json.Nodes;
 using System.Text.Json.Serialization;
 

@@ -9,7 +9,6 @@ using System.Net;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
-using System.Runtime.Remoting.Lifetime;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;

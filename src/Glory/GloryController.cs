@@ -450,7 +450,7 @@ namespace AutomaticCashManager.Glory
                 invReq.Id = GetId();
                 invReq.SeqNo = GetSequenceNumber();
                 invReq.Option = 0;
-                await _fccOperator.GetInventoryAsync(invReq);
+                inventoryOperationCompletedEventHandler(await _fccOperator.GetInventoryAsync(invReq));
 
 
                 CollectRequest request = new CollectRequest();
