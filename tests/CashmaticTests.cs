@@ -89,11 +89,12 @@ public class CashmaticTests : IClassFixture<CashmaticMachine>
     {
         var cashmatic = _machine.Connect();
         int updates = 0;
-        cashmatic.UpdatePaymentEvent += (requested, inserted, rest, notDispensed) => updates++;
+        double inserted = 0;
+        cashmatic.UpdatePaymentEvent += (requested, insert, rest, notDispensed) => { updates++; inserted = insert; };
         cashmatic.Init();
 
         Assert.True((await cashmatic.StartCashin()).Result);
-        await Task.Delay(600);
+        await TestMachine.Until(() => inserted >= 25.5);
         var result = await cashmatic.StopCashin();
         await Task.Delay(600);
         int afterStop = updates;
@@ -115,8 +116,7 @@ public class CashmaticTests : IClassFixture<CashmaticMachine>
         string before = TestMachine.Snapshot(_machine.Device.Stock);
 
         await cashmatic.StartCashin();
-        await Task.Delay(600);
-        Assert.NotEqual(before, TestMachine.Snapshot(_machine.Device.Stock));
+        await TestMachine.Until(() => before != TestMachine.Snapshot(_machine.Device.Stock));
         Assert.True((await cashmatic.CancelCashin()).Result);
 
         Assert.Equal(before, TestMachine.Snapshot(_machine.Device.Stock));

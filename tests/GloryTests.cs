@@ -93,8 +93,11 @@ public class GloryTests : IClassFixture<GloryMachine>
     [Fact]
     public async Task StopCashin_GivesThePiecesPerDenomination()
     {
+        double inserted = 0;
+        _glory.UpdatePaymentEvent += (requested, insert, rest, notDispensed) => inserted = insert;
+
         Assert.True((await _glory.StartCashin()).Result);
-        await Task.Delay(600);
+        await TestMachine.Until(() => inserted >= 25.5);
         var result = await _glory.StopCashin();
 
         Assert.True(result.Result);
@@ -109,7 +112,7 @@ public class GloryTests : IClassFixture<GloryMachine>
         string before = TestMachine.Snapshot(_machine.Device.Stock);
 
         await _glory.StartCashin();
-        await Task.Delay(600);
+        await TestMachine.Until(() => before != TestMachine.Snapshot(_machine.Device.Stock));
         Assert.True((await _glory.CancelCashin()).Result);
 
         Assert.Equal(before, TestMachine.Snapshot(_machine.Device.Stock));

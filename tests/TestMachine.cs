@@ -1,6 +1,10 @@
 using System.Net;
 using System.Net.Sockets;
 
+// The drivers bound each request by a few seconds: one test at a time keeps a cold start from
+// timing them out.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AutomaticCashManager.Tests;
 
 static class TestMachine
