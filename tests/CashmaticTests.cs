@@ -5,7 +5,7 @@ namespace AutomaticCashManager.Tests;
 public sealed class CashmaticMachine : IDisposable
 {
     public readonly int Port = TestMachine.FreePort();
-    public readonly CashmaticDevice Device = new(new Stock(Stock.ParsePieces("20,5,0.5"), 100), "cashier", "secret");
+    public readonly CashmaticDevice Device = new(new Stock(Stock.ParsePieces("20,5,0.5"), 300), "cashier", "secret");
 
     public CashmaticMachine()
     {
@@ -43,13 +43,13 @@ public class CashmaticTests : IClassFixture<CashmaticMachine>
         cashmatic.UpdatePaymentEvent += (requested, inserted, rest, notDispensed) => updates.Add(requested);
         cashmatic.Init();
 
-        var result = await cashmatic.Payment(12.30);
+        var result = await cashmatic.Payment(25.10);
 
         Assert.True(result.Result);
-        Assert.Equal(20, result.Insert);
-        Assert.Equal(7.7, result.Rest);
+        Assert.Equal(25.5, result.Insert);
+        Assert.Equal(0.4, result.Rest);
         Assert.Equal(0, result.NotDispensed);
-        Assert.Contains(12.3, updates);
+        Assert.Contains(25.1, updates);
     }
 
     [Fact]
