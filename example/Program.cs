@@ -61,7 +61,8 @@ while ((line = Console.ReadLine()) != null)
     }
     else if (words[0] == "cancel")
         Console.WriteLine("cancel: Result " + cash.CancelPayment().Result);
-    else if (full == null || (words[0] == "collect" && full is not GloryController))
+    else if (new[] { "reset", "cashin", "stopcashin", "cancelcashin", "cashout", "content", "collect" }.Contains(words[0])
+        && (full == null || (words[0] == "collect" && full is not GloryController)))
         Console.WriteLine($"{words[0]}: not offered by {args[0]}");
     else if (words[0] == "reset")
         Print("reset", await full.Reset());

@@ -164,9 +164,14 @@ public class GloryTests : IClassFixture<GloryMachine>
     }
 
     [Fact]
-    public async Task Collect_TakesOnlyTheSurplusOverTwentyPieces()
+    public async Task Collect_TakesOnlyTheSurplusOverTwentyPieces_OfTheStockItFindsNow()
     {
         var stock = _machine.Device.Stock;
+        double inserted = 0;
+        _glory.UpdatePaymentEvent += (requested, insert, rest, notDispensed) => inserted = insert;
+        await _glory.StartCashin();
+        await TestMachine.Until(() => inserted >= 25.5);
+        await _glory.StopCashin();
         Dictionary<int, int> recycle, cashbox;
         lock (stock)
         {
