@@ -36,13 +36,16 @@ public class Stock
     public static bool IsNote(int cents) => cents > 200;
 
     /// <summary>
-    /// Parses a list of euro amounts such as "20,5,0.5" into cents.
+    /// Parses a list of euro pieces such as "20,5,0.5" into cents.
     /// </summary>
     public static List<int> ParsePieces(string text)
     {
-        return text.Split(',', StringSplitOptions.RemoveEmptyEntries)
+        var pieces = text.Split(',', StringSplitOptions.RemoveEmptyEntries)
             .Select(s => (int)Math.Round(double.Parse(s, System.Globalization.CultureInfo.InvariantCulture) * 100))
             .ToList();
+        if (pieces.Any(p => !Denominations.Contains(p)))
+            throw new ArgumentException($"'{text}' names a piece that is not a euro denomination");
+        return pieces;
     }
 
     /// <summary>
@@ -107,7 +110,7 @@ public class Stock
                 {
                     if (t.State != Transaction.Running)
                         return;
-                    Recycle[piece] = Recycle.GetValueOrDefault(piece) + 1;
+                    Recycle[piece]++;
                     t.In.Add(piece);
                     t.Inserted += piece;
                     if (amount > 0 && t.Inserted >= amount)
