@@ -164,7 +164,7 @@ public class GloryTests : IClassFixture<GloryMachine>
     }
 
     [Fact]
-    public async Task Collect_TakesOnlyTheSurplusOverTwentyPieces_OfTheStockItFindsNow()
+    public async Task Collect_TakesOnlyTheSurplusOverTwentyPieces_OfTheStockItFindsNow_AndAllTakesEveryPayablePiece()
     {
         var stock = _machine.Device.Stock;
         double inserted = 0;
@@ -190,6 +190,22 @@ public class GloryTests : IClassFixture<GloryMachine>
                 Assert.Equal(pieces - surplus, stock.Recycle[cents]);
                 Assert.Equal(cashbox[cents] + surplus, stock.Cashbox[cents]);
                 Assert.Equal(surplus, result.CashIn.GetValueOrDefault(cents / 100.0));
+            }
+            recycle = new Dictionary<int, int>(stock.Recycle);
+        }
+
+        var all = await _glory.Collect(true);
+
+        Assert.True(all.Result);
+        lock (stock)
+        {
+            Assert.All(stock.Recycle.Values, pieces => Assert.Equal(0, pieces));
+            foreach (var (cents, pieces) in recycle)
+            {
+                Assert.Equal(pieces, all.CashIn.GetValueOrDefault(cents / 100.0));
+                // The pieces go back, for the other tests.
+                stock.Recycle[cents] = pieces;
+                stock.Cashbox[cents] -= pieces;
             }
         }
     }

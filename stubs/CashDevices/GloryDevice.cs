@@ -48,7 +48,7 @@ public class GloryDevice : Device
             "CashinCancelOperation" => Answer("CashinCancelResponse", Stock.End(_cashin, true) ? 0 : 1),
             "CashoutOperation" => await Cashout(Pieces(request.Element(Ns + "Cash"))),
             "InventoryOperation" => Inventory(),
-            "CollectOperation" => Collect(Pieces(request.Element(Ns + "Cash"))),
+            "CollectOperation" => Collect((int)request.Element(Ns + "Partial") == 0, Pieces(request.Element(Ns + "Cash"))),
             "ResetOperation" => Answer("ResetResponse", 0),
             _ => null
         };
@@ -195,13 +195,15 @@ public class GloryDevice : Device
     }
 
     /// <summary>
-    /// Moves the listed pieces, as many as the stock holds, to the collection box.
+    /// Moves the listed pieces, as many as the stock holds, to the collection box; with all
+    /// (Partial 0), every payable piece instead.
     /// </summary>
-    private XElement Collect(Dictionary<int, int> pieces)
+    private XElement Collect(bool all, Dictionary<int, int> pieces)
     {
         var moved = new Dictionary<int, int>();
         lock (Stock)
         {
+            if (all) pieces = Stock.Recycle.Where(p => p.Value > 0).ToDictionary(p => p.Key, p => p.Value);
             foreach (var p in pieces)
             {
                 int n = Math.Min(p.Value, Stock.Recycle.GetValueOrDefault(p.Key));
