@@ -65,6 +65,7 @@ namespace AutomaticCashManager
                 if (RenewOrLogin())
                 {
                     _lastPayment = paymentVal;
+                    CanceledPayment = false;
                     var r = startPayment(paymentVal);
 
                     if (r.Result)
@@ -118,9 +119,9 @@ namespace AutomaticCashManager
                     if (route != "/api/user/Login")
                         _request.Headers["Authorization"] = "Bearer " + _token;
 
-                    var _response = _request.GetResponse() as HttpWebResponse;
+                    using var _response = _request.GetResponse() as HttpWebResponse;
 
-                    var reader = new StreamReader(_response.GetResponseStream());
+                    using var reader = new StreamReader(_response.GetResponseStream());
                     var data = reader.ReadToEnd();
                     reader.Close();
 
@@ -140,12 +141,12 @@ namespace AutomaticCashManager
                     if (route != "/api/user/Login")
                         _request.Headers["Authorization"] = "Bearer " + _token;
 
-                    var _stream = _request.GetRequestStream();
+                    using var _stream = _request.GetRequestStream();
                     _stream.Write(contentBytes, 0, contentBytes.Length);
                     _stream.Close();
-                    var _response = _request.GetResponse() as HttpWebResponse;
+                    using var _response = _request.GetResponse() as HttpWebResponse;
 
-                    var reader = new StreamReader(_response.GetResponseStream());
+                    using var reader = new StreamReader(_response.GetResponseStream());
                     var response = reader.ReadToEnd();
                     reader.Close();
 
@@ -328,7 +329,7 @@ namespace AutomaticCashManager
 
                             paymentResult.Insert = inserted;
 
-                            if (data.end.ToUpper() == "NORMAL" && requested == _lastPayment)
+                            if (data.end.ToUpper() == "NORMAL" && data.requested == Math.Round(_lastPayment * 100, 0).ToInt())
                             {
                                 paymentResult.Result = true;
                                 paymentResult.NotDispensed = notDispensed;
@@ -443,7 +444,7 @@ namespace AutomaticCashManager
         {
             try
             {
-                _before = getLevels();
+                var before = getLevels();
 
                 var requestModel = new StartDepositRequest
                 {
@@ -451,8 +452,11 @@ namespace AutomaticCashManager
 
                 var response = sendRequest<StartDepositResponse>(requestModel, "/api/transaction/StartDeposit");
 
-                if ((response?.code ?? -1) == 0)
-                    checkCashIn();
+                if ((response?.code ?? -1) != 0)
+                    return Task.FromResult(new OperationResult(new Exception("StartCashin Error.\nMsg=" + response?.message)));
+
+                _before = before;
+                checkCashIn();
 
                 return Task.FromResult(new OperationResult());
             }
@@ -468,9 +472,9 @@ namespace AutomaticCashManager
             if (_deposit)
                 return;
 
+            _deposit = true;
             Task.Run(() =>
             {
-                _deposit = true;
                 while (_deposit)
                 {
                     try
@@ -529,7 +533,7 @@ namespace AutomaticCashManager
                 if ((response?.code ?? -1) != 0)
                 {
                     return await Task.FromResult(new OperationResult
-                    { Exception = new Exception("CancelCashin Error.\nMsg=" + response.message) });
+                    { Exception = new Exception("CancelCashin Error.\nMsg=" + response?.message) });
                 }
 
                 System.Threading.Thread.Sleep(2000);
@@ -595,7 +599,7 @@ namespace AutomaticCashManager
                 if ((response?.code ?? -1) != 0)
                 {
                     return Task.FromResult(new StopCashinResult
-                    { Exception = new Exception("StopCashin Error.\nMsg=" + response.message) });
+                    { Exception = new Exception("StopCashin Error.\nMsg=" + response?.message) });
                 }
 
                 var after = getLevels();
@@ -641,7 +645,9 @@ namespace AutomaticCashManager
 
                     var response1 = sendRequest<StartWithdrawalResponse>(requestModel, "/api/transaction/StartWithdrawal");
 
-                    return Task.FromResult(new CashOutResponse(null));
+                    return Task.FromResult(new CashOutResponse(
+                                                (response1?.code ?? -1) == 0 ? null :
+                                                        new Exception($"code: {response1?.code} - {response1?.message}")));
                 }
                 else
                 {
@@ -670,7 +676,7 @@ namespace AutomaticCashManager
 
                     return Task.FromResult(new CashOutResponse(
                                                 (response1?.code ?? -1) == 0 ? null :
-                                                        new Exception($"code: {response1?.code} - {response1.message}")));
+                                                        new Exception($"code: {response1?.code} - {response1?.message}")));
                 }
             }
             catch (Exception ex)

@@ -1,6 +1,7 @@
 using Common.Helper;
 using Common.Helper.Extention;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -48,15 +49,15 @@ namespace AutomaticCashManager
         public async Task<PaymentResult> Payment(double paymentVal)
         {
             _lastPayment = paymentVal;
+            CanceledPayment = false;
             PaymentResult paymentResult = new();
             try
             {
                 // Cleared first so that polling and cancellation never reuse the token of an
                 // earlier payment if this start fails.
                 _currId = "";
-                // The text follows the current culture's decimal separator. For example, 12.5
-                // becomes "12.50".
-                string imp = Math.Round(paymentVal, 2).ToString("0.00");
+                // The text has a decimal point in every culture. For example, 12.5 becomes "12.50".
+                string imp = Math.Round(paymentVal, 2).ToString("0.00", CultureInfo.InvariantCulture);
                 var requestObject = new JsonObject
                 {
                     ["toBePaid"] = imp,
@@ -213,8 +214,8 @@ namespace AutomaticCashManager
                     // into '?'.
                     string svcCredentials = Convert.ToBase64String(ASCIIEncoding.ASCII.GetBytes(_user + ":" + _password));
                     httpWebRequest.Headers.Add("Authorization", "Basic " + svcCredentials);
-                    var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse;
-                    var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                    using var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse;
+                    using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                     var result = streamReader.ReadToEnd();
                     streamReader.Close();
                     return result;
@@ -231,11 +232,11 @@ namespace AutomaticCashManager
                     httpWebRequest.ContentLength = bytes.Length;
                     string svcCredentials = Convert.ToBase64String(ASCIIEncoding.ASCII.GetBytes(_user + ":" + _password));
                     httpWebRequest.Headers.Add("Authorization", "Basic " + svcCredentials);
-                    var stream = httpWebRequest.GetRequestStream();
+                    using var stream = httpWebRequest.GetRequestStream();
                     stream.Write(bytes, 0, bytes.Length);
                     stream.Close();
-                    var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse;
-                    var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                    using var httpResponse = httpWebRequest.GetResponse() as HttpWebResponse;
+                    using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                     var result = streamReader.ReadToEnd();
                     streamReader.Close();
                     return result;

@@ -83,6 +83,7 @@ namespace AutomaticCashManager
             try
             {
                 _currId = "";
+                CanceledPayment = false;
 
                 // The amount goes out as a whole number of hundredths. Rounding before the floor
                 // absorbs float error: 0.29 * 100 is 28.999999999999996, which rounds to 29, where
@@ -105,7 +106,7 @@ namespace AutomaticCashManager
                     return paymentResult;
                 }
 
-                JsonDocument jsonDoc = JsonDocument.Parse(res);
+                using JsonDocument jsonDoc = JsonDocument.Parse(res);
                 JsonElement root = jsonDoc.RootElement;
 
                 string result = root.GetProperty("req_status").ToString().Trim();
@@ -171,7 +172,7 @@ namespace AutomaticCashManager
                         string rStatus = sendRequest(requestObject.ToJsonString(new JsonSerializerOptions { WriteIndented = true }));
                         if (rStatus == null) return false;
 
-                        JsonDocument jsonDocStatus = JsonDocument.Parse(rStatus);
+                        using JsonDocument jsonDocStatus = JsonDocument.Parse(rStatus);
                         JsonElement rootStatus = jsonDocStatus.RootElement;
 
                         string paymentStatus = rootStatus.GetProperty("payment_status").ToString().Trim();
@@ -195,7 +196,7 @@ namespace AutomaticCashManager
                         string rStatus = sendRequest(requestObject.ToJsonString(new JsonSerializerOptions { WriteIndented = true }));
                         if (rStatus == null) return false;
 
-                        JsonDocument jsonDocStatus = JsonDocument.Parse(rStatus);
+                        using JsonDocument jsonDocStatus = JsonDocument.Parse(rStatus);
                         JsonElement rootStatus = jsonDocStatus.RootElement;
 
                         string paymentStatus = rootStatus.GetProperty("payment_status").ToString().Trim();
@@ -271,11 +272,11 @@ namespace AutomaticCashManager
                 webrequest.Method = "POST";
                 webrequest.ContentType = @"application/x-www-form-urlencoded";
                 webrequest.ContentLength = sendData.Length;
-                Stream ostream = webrequest.GetRequestStream();
+                using Stream ostream = webrequest.GetRequestStream();
                 ostream.Write(sendData, 0, sendData.Length);
                 ostream.Close();
-                var httpResponse = webrequest.GetResponse() as HttpWebResponse;
-                StreamReader stream = new StreamReader(httpResponse.GetResponseStream());
+                using var httpResponse = webrequest.GetResponse() as HttpWebResponse;
+                using StreamReader stream = new StreamReader(httpResponse.GetResponseStream());
                 string responseText = stream.ReadToEnd();
                 stream.Close();
                 return responseText;

@@ -50,6 +50,8 @@ public class CashmaticTests : IClassFixture<CashmaticMachine>
         Assert.Equal(0.4, result.Rest);
         Assert.Equal(0, result.NotDispensed);
         Assert.Contains(25.1, updates);
+        // An amount the till computed, 12.299999999999999, is the 12.30 the machine asks for.
+        Assert.True((await cashmatic.Payment(3 * 4.10)).Result);
     }
 
     [Fact]
@@ -73,6 +75,9 @@ public class CashmaticTests : IClassFixture<CashmaticMachine>
         cashmatic.CanceledPayment = true;
         Assert.False((await payment).Result);
         Assert.Equal(before, TestMachine.Snapshot(_machine.Device.Stock));
+
+        // The next payment is not cancelled by the flag of the last one.
+        Assert.True((await cashmatic.Payment(5)).Result);
     }
 
     [Fact]
@@ -95,6 +100,8 @@ public class CashmaticTests : IClassFixture<CashmaticMachine>
 
         Assert.True((await cashmatic.StartCashin()).Result);
         await TestMachine.Until(() => inserted >= 25.5);
+        // The machine refuses a second cash-in while one runs, and the first one keeps its start.
+        Assert.False((await cashmatic.StartCashin()).Result);
         var result = await cashmatic.StopCashin();
         await Task.Delay(600);
         int afterStop = updates;
@@ -139,7 +146,7 @@ public class CashmaticTests : IClassFixture<CashmaticMachine>
     }
 
     [Fact]
-    public async Task CashoutAsync_ByDenominationsTheStockLacks_CarriesAnException()
+    public async Task CashoutAsync_ByDenominationsOrByTotalTheStockLacks_CarriesAnException()
     {
         var cashmatic = _machine.Connect();
         cashmatic.Init();
@@ -150,6 +157,7 @@ public class CashmaticTests : IClassFixture<CashmaticMachine>
 
         Assert.False(result.Result);
         Assert.NotNull(result.Exception);
+        Assert.False((await cashmatic.CashoutAsync(new CashOutRequest(5000))).Result);
     }
 
     [Fact]

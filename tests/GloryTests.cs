@@ -1,23 +1,29 @@
 using AutomaticCashManager.Glory;
 using CashDevices;
+using System.Net;
+using System.Net.Sockets;
 using System.Xml.Linq;
 
 namespace AutomaticCashManager.Tests;
 
 /// <summary>
-/// GloryController is one per process: the first Instance call names an FCC address where nothing
-/// answers, the second the stand-in.
+/// GloryController is one per process: the first Instance call names an event port that is taken,
+/// the second an FCC address where nothing answers, the third the stand-in.
 /// </summary>
 public sealed class GloryMachine : IDisposable
 {
     public readonly GloryDevice Device = new(new Stock(Stock.ParsePieces("20,5,0.5"), 100));
-    public readonly GloryController FirstTry, Controller;
+    public readonly GloryController PortTaken, FirstTry, Controller;
 
     public GloryMachine()
     {
         int port = TestMachine.FreePort(), eventPort = TestMachine.FreePort();
         Device.Start(port);
         FccEventControler.Instance.Host = "127.0.0.1";
+        var taken = new TcpListener(IPAddress.Loopback, 0);
+        taken.Start();
+        PortTaken = GloryController.Instance($"http://127.0.0.1:{port}/", "127.0.0.1", ((IPEndPoint)taken.LocalEndpoint).Port, "", "");
+        taken.Stop();
         FirstTry = GloryController.Instance($"http://127.0.0.1:{TestMachine.FreePort()}/", "127.0.0.1", eventPort, "", "");
         Controller = GloryController.Instance($"http://127.0.0.1:{port}/", "127.0.0.1", eventPort, "", "");
     }
@@ -43,11 +49,12 @@ public class GloryTests : IClassFixture<GloryMachine>
     }
 
     [Fact]
-    public async Task Instance_IsNullWhereNoFccAnswers_ThenBuildsOneController_ThatGetsHeartbeats()
+    public async Task Instance_IsNullWhereTheEventPortIsTakenOrNoFccAnswers_ThenBuildsOneController_ThatGetsHeartbeats()
     {
         bool heartbeat = false;
         FccEventControler.Instance.Received_HeartBeatEvent += ev => heartbeat = true;
 
+        Assert.Null(_machine.PortTaken);
         Assert.Null(_machine.FirstTry);
         Assert.NotNull(_glory);
         Assert.Same(_glory, GloryController.Instance("http://127.0.0.1:1/", "127.0.0.1", 1, "", ""));

@@ -1,4 +1,5 @@
 using CashDevices;
+using System.Globalization;
 using System.Net.Http.Headers;
 using System.Text;
 
@@ -49,6 +50,7 @@ public class VneTests : IDisposable
 
         Assert.False((await payment).Result);
         Assert.Equal(before, TestMachine.Snapshot(_device.Stock));
+        Assert.True((await vne.Payment(9.94)).Result);
     }
 
     [Fact]
@@ -100,6 +102,8 @@ public class DitronTests : IDisposable
     [Fact]
     public async Task Payment_ReportsProgress_AndTheChangeTheStockCannotPay()
     {
+        // A till whose culture writes a decimal comma.
+        CultureInfo.CurrentCulture = new CultureInfo("it-IT");
         var ditron = Connect();
         var updates = new List<double>();
         ditron.UpdatePaymentEvent += (requested, insert, rest, notDispensed) => updates.Add(requested);
@@ -128,6 +132,7 @@ public class DitronTests : IDisposable
         Assert.False((await payment).Result);
         Assert.Equal(before, TestMachine.Snapshot(_device.Stock));
         Assert.Contains("\"totalCount\":0", await Post("queryPayments", "{\"statusList\":[\"CREATED\",\"CASH_IN\"]}"));
+        Assert.True((await ditron.Payment(9.94)).Result);
     }
 
     [Fact]

@@ -64,8 +64,9 @@ namespace AutomaticCashManager.Glory
                 {
                     if (_instance == null)
                     {
-                        _instance = new GloryController(fCCService, destinationAddress, acceptPort, user, psw);
-                        _instance.Init();
+                        var instance = new GloryController(fCCService, destinationAddress, acceptPort, user, psw);
+                        if (instance.Init())
+                            _instance = instance;
                     }
                 }
             }
@@ -172,6 +173,7 @@ namespace AutomaticCashManager.Glory
             {
 
                 Common.Helper.Logger.Error(ex);
+                _instance = null;
                 return false;
             }
 
@@ -189,14 +191,14 @@ namespace AutomaticCashManager.Glory
             return response;
         }
         /// <summary>
-        /// resetFCCAsync is not awaited, so this reports success once the reset has started. Its
-        /// outcome arrives later through ErrorResultEvent, or as a sequence advance on success.
+        /// Waits for the reset. A device error arrives through ErrorResultEvent, a success as a
+        /// sequence advance; a call that throws gives the exception.
         /// </summary>
         public async Task<OperationResult> Reset()
         {
             try
             {
-                resetFCCAsync();
+                await resetFCCAsync();
                 return new OperationResult();
             }
             catch (Exception ex)
@@ -623,7 +625,9 @@ namespace AutomaticCashManager.Glory
                     default:
                         {
                             result.Result = false;
-                            ErrorResultEvent?.Invoke(new Exception("Change Operation failed. " + response.result.ToString()));
+                            // A negative result was raised above with the device's message.
+                            if (response.result >= 0)
+                                ErrorResultEvent?.Invoke(new Exception("Change Operation failed. " + response.result.ToString()));
                         }
                         break;
                 }
@@ -933,6 +937,10 @@ namespace AutomaticCashManager.Glory
                         _inventary[key] = 0;
                     }
                 }
+                foreach (float key in _inventaryDispensable.Keys)
+                {
+                    _inventaryDispensable[key] = 0;
+                }
 
                 //Preparo para volver a calcular
                 if (response.Cash != null)
@@ -942,7 +950,7 @@ namespace AutomaticCashManager.Glory
                         if (response.Cash[i].type == 4)  // Get Inventario para cobrar.
                         {
                             List<Denomination> listCash = response.Cash[i].Denomination;
-                            if (listCash.Count > 1)
+                            if (listCash.Count > 0)
                             {
                                 for (int d = 0; d < listCash.Count; d++)
                                 {
@@ -967,7 +975,7 @@ namespace AutomaticCashManager.Glory
                         else if (response.Cash[i].type == 3)
                         {
                             List<Denomination> listCash = response.Cash[i].Denomination;
-                            if (listCash.Count > 1)
+                            if (listCash.Count > 0)
                             {
                                 for (int d = 0; d < listCash.Count; d++)
                                 {
