@@ -24,7 +24,7 @@ namespace AutomaticCashManager.Glory
 
 
 
-        private static string _fCCService;
+        private static string _fccService;
         private string _destinationAddress;
         private int _acceptPort;
         private int _seqNumber;
@@ -44,7 +44,7 @@ namespace AutomaticCashManager.Glory
         /// <summary>
         /// Written by the heartbeat handler and read by the watchdog thread.
         /// </summary>
-        private DateTime _lastHertbeat;
+        private DateTime _lastHeartbeat;
 
         private string _user, _psw;
 
@@ -81,7 +81,7 @@ namespace AutomaticCashManager.Glory
 
         internal GloryController(string fCCService, string destinationAddress, int acceptPort, string user, string psw)
         {
-            _fCCService = fCCService;
+            _fccService = fCCService;
             _destinationAddress = destinationAddress;
             _acceptPort = acceptPort;
             _appInitializing = true;
@@ -95,7 +95,7 @@ namespace AutomaticCashManager.Glory
             try
             {
                 _total = 0;
-                _fccOperator = new FccOperator(_fCCService);
+                _fccOperator = new FccOperator(_fccService);
 
                 _fccOperator.SetChangeTimeout(1200000);
                 _fccOperator.SetTimeout(120000);
@@ -165,7 +165,7 @@ namespace AutomaticCashManager.Glory
                 FccEventControler.Instance.Received_InventoryResponse += (ev) => { inventoryOperationCompletedEventHandler(ev); };
                 // Set just before the watchdog starts, so it does not fire on a value that was
                 // never updated.
-                _lastHertbeat = DateTime.Now;
+                _lastHeartbeat = DateTime.Now;
                 checkHeartbeat();
 
             }
@@ -401,15 +401,15 @@ namespace AutomaticCashManager.Glory
             CashOutRequest req = new CashOutRequest();
 
             double remaining = total;
-            Dictionary<float, int> temp = new Dictionary<float, int>(_inventaryDispensable);
+            Dictionary<float, int> stock = new Dictionary<float, int>(_inventaryDispensable);
             while (remaining > 0)
             {
-                bool l_cond = true;
-                foreach (KeyValuePair<float, int> t in temp.OrderByDescending(o => o.Key))
+                bool noneFits = true;
+                foreach (KeyValuePair<float, int> t in stock.OrderByDescending(o => o.Key))
                 {
                     // Keys are floats, so 0.1f widens to about 0.10000000149; rounding to two
                     // places gives back 0.1 before it is compared and subtracted.
-                    var key = Math.Round((double)t.Key, 2);
+                    var key = Math.Round(t.Key, 2);
 
                     if (remaining >= key && t.Value > 0)
                     {
@@ -417,13 +417,13 @@ namespace AutomaticCashManager.Glory
                         // remainder that no denomination can match, which would end in null.
                         remaining = Math.Round(remaining - key, 2);
                         req.AddCashOut(key, 1);
-                        temp[t.Key]--;
+                        stock[t.Key]--;
 
-                        l_cond = false;
+                        noneFits = false;
                         break;
                     }
                 }
-                if (l_cond)
+                if (noneFits)
                     return null;
             }
 
@@ -476,15 +476,15 @@ namespace AutomaticCashManager.Glory
                     {
                         int fv = (int)(deno.Key * 100);
                         if (fv == 0) continue;
-                        Denomination objDenomi = new Denomination();
-                        objDenomi.cc = "EUR";
-                        objDenomi.fv = fv;
+                        Denomination denomination = new Denomination();
+                        denomination.cc = "EUR";
+                        denomination.fv = fv;
                         // 500 cents and up go to device 1, like the "value >= 5" split in
                         // CashoutAsync.
-                        objDenomi.devid = (500 <= fv) ? 1 : 2;
-                        objDenomi.Status = 0;
-                        objDenomi.Piece = deno.Value - max;
-                        denominations.Add(objDenomi);
+                        denomination.devid = (500 <= fv) ? 1 : 2;
+                        denomination.Status = 0;
+                        denomination.Piece = deno.Value - max;
+                        denominations.Add(denomination);
                     }
                 }
 
@@ -520,7 +520,7 @@ namespace AutomaticCashManager.Glory
         /// Watchdog on a pool thread that checks once a second while _continue is true. When no
         /// heartbeat has arrived for more than 40 s, it waits another 30 s and then raises "Device
         /// unreachable". It keeps doing so about every 31 s until a heartbeat refreshes
-        /// _lastHertbeat. Exceptions are logged so the loop keeps running.
+        /// _lastHeartbeat. Exceptions are logged so the loop keeps running.
         /// </summary>
         private void checkHeartbeat()
         {
@@ -531,7 +531,7 @@ namespace AutomaticCashManager.Glory
                 {
                     try
                     {
-                        if ((DateTime.Now - _lastHertbeat) > timeSpan)
+                        if ((DateTime.Now - _lastHeartbeat) > timeSpan)
                         {
                             System.Threading.Thread.Sleep(30000);
                             ErrorResultEvent?.Invoke(new Exception("Device unreachable"));
@@ -560,11 +560,9 @@ namespace AutomaticCashManager.Glory
                     ErrorResultEvent?.Invoke(new Exception("ChangeOperationCompletedEventHandler Error.\nMsg=" + response.ErrorMessage));
                 }
 
-                string changeZoneNote = "";
-                long amountInNote = 0;
+                long insertedAmount = 0;
 
-                string changeZoneCoin = "";
-                long amountInCoin = 0;
+                long changeAmount = 0;
 
                 switch (response.result)
                 {
@@ -572,19 +570,19 @@ namespace AutomaticCashManager.Glory
                         {
                             // Cash[0] is read as what was inserted, with manual deposits added,
                             // and Cash[1] as the change paid out. Both sums are in cents.
-                            changeZoneNote = getDetailDenom(response.Cash[0].Denomination, ref amountInNote, response.ManualDeposit);
-                            changeZoneCoin = getDetailDenom(response.Cash[1].Denomination, ref amountInCoin, 0);
+                            getDetailDenom(response.Cash[0].Denomination, ref insertedAmount, response.ManualDeposit);
+                            getDetailDenom(response.Cash[1].Denomination, ref changeAmount, 0);
                             // The part of the inserted money that was neither owed nor paid back,
                             // in cents. Inserted 2000, amount 1250, change 700 leaves 50, reported
                             // as 0.50.
-                            long notdispensed = amountInNote - response.Amount - (amountInCoin);
+                            long notDispensed = insertedAmount - response.Amount - (changeAmount);
 
-                            sendUpdatePaymentEvent(Math.Round(((double)response.Amount / 100), 2), Math.Round(((double)amountInNote / 100), 2),
-                                Math.Round(((double)amountInCoin / 100), 2), Math.Round(((double)notdispensed / 100), 2));
+                            sendUpdatePaymentEvent(Math.Round(((double)response.Amount / 100), 2), Math.Round(((double)insertedAmount / 100), 2),
+                                Math.Round(((double)changeAmount / 100), 2), Math.Round(((double)notDispensed / 100), 2));
 
-                            result.Insert = Math.Round(((double)amountInNote / 100), 2);
-                            result.Rest = Math.Round(((double)amountInCoin / 100), 2);
-                            result.NotDispensed = Math.Round(((double)notdispensed / 100), 2);
+                            result.Insert = Math.Round(((double)insertedAmount / 100), 2);
+                            result.Rest = Math.Round(((double)changeAmount / 100), 2);
+                            result.NotDispensed = Math.Round(((double)notDispensed / 100), 2);
 
                             clearInput();
                             // Not awaited, so the payment result is returned before the inventory
@@ -607,16 +605,16 @@ namespace AutomaticCashManager.Glory
                     case 12:
                     case 100:
                         {
-                            changeZoneNote = getDetailDenom(response.Cash[0].Denomination, ref amountInNote, response.ManualDeposit);
-                            changeZoneCoin = getDetailDenom(response.Cash[1].Denomination, ref amountInCoin, 0);
-                            long notdispensed = amountInNote - response.Amount - (amountInCoin);
+                            getDetailDenom(response.Cash[0].Denomination, ref insertedAmount, response.ManualDeposit);
+                            getDetailDenom(response.Cash[1].Denomination, ref changeAmount, 0);
+                            long notDispensed = insertedAmount - response.Amount - (changeAmount);
 
-                            sendUpdatePaymentEvent(Math.Round(((double)response.Amount / 100), 2), Math.Round(((double)amountInNote / 100), 2),
-                                Math.Round(((double)amountInCoin / 100), 2), Math.Round(((double)notdispensed / 100), 2));
+                            sendUpdatePaymentEvent(Math.Round(((double)response.Amount / 100), 2), Math.Round(((double)insertedAmount / 100), 2),
+                                Math.Round(((double)changeAmount / 100), 2), Math.Round(((double)notDispensed / 100), 2));
 
-                            result.Insert = Math.Round(((double)amountInNote / 100), 2);
-                            result.Rest = Math.Round(((double)amountInCoin / 100), 2);
-                            result.NotDispensed = Math.Round(((double)notdispensed / 100), 2);
+                            result.Insert = Math.Round(((double)insertedAmount / 100), 2);
+                            result.Rest = Math.Round(((double)changeAmount / 100), 2);
+                            result.NotDispensed = Math.Round(((double)notDispensed / 100), 2);
 
                             clearInput();
                             UpdateInventory();
@@ -641,7 +639,7 @@ namespace AutomaticCashManager.Glory
         }
         private void sendUpdatePaymentEvent(double amount, double inserted, double rest, double notDispensed)
         {
-            UpdatePaymentEvent?.Invoke(Math.Round(amount, 2), Math.Round(((double)inserted), 2), Math.Round(((double)rest), 2), Math.Round(((double)notDispensed), 2));
+            UpdatePaymentEvent?.Invoke(Math.Round(amount, 2), Math.Round(inserted, 2), Math.Round(rest, 2), Math.Round(notDispensed, 2));
         }
 
         private void resetVariable()
@@ -669,14 +667,14 @@ namespace AutomaticCashManager.Glory
                     for (i = 0; i < dnm.Count; i++)
                     {
                         amount += dnm[i].fv * dnm[i].Piece;
-                        retText += "\n  " + string.Format("{0:f2}", (double)(dnm[i].fv / 100.0)) + "Euro " + dnm[i].Piece + " Pieces, ";
+                        retText += "\n  " + string.Format("{0:f2}", dnm[i].fv / 100.0) + "Euro " + dnm[i].Piece + " Pieces, ";
                     }
                 }
 
                 if (manual > 0)
                 {
                     amount += manual;
-                    retText += "\n  Manual Input " + string.Format("{0:f2}", (double)(manual / 100.0)) + "Euro, ";
+                    retText += "\n  Manual Input " + string.Format("{0:f2}", manual / 100.0) + "Euro, ";
                 }
             }
             else
@@ -723,7 +721,7 @@ namespace AutomaticCashManager.Glory
         public string GetStatusString(int st)
         {
 
-            string[] FCC2_STATUS_STRING = new string[] {
+            string[] statusStrings = new string[] {
                 /* 0 */ "INIT",
                 /* 1 */ "IDLE",
                 /* 2 */ "CHANGE",
@@ -758,8 +756,8 @@ namespace AutomaticCashManager.Glory
             };
 
             string ret = "Unknown";
-            if (FCC2_STATUS_STRING.Length > st)
-                ret = FCC2_STATUS_STRING[st];
+            if (statusStrings.Length > st)
+                ret = statusStrings[st];
 
             return ret;
         }
@@ -954,19 +952,19 @@ namespace AutomaticCashManager.Glory
                             {
                                 for (int d = 0; d < listCash.Count; d++)
                                 {
-                                    float sum = listCash[d].fv;
-                                    sum /= 100;
-                                    if (!_inventaryDispensable.ContainsKey(sum)) _inventaryDispensable.TryAdd(sum, 0);
+                                    float faceValue = listCash[d].fv;
+                                    faceValue /= 100;
+                                    if (!_inventaryDispensable.ContainsKey(faceValue)) _inventaryDispensable.TryAdd(faceValue, 0);
 
                                     if (listCash[d].devid == 1)
                                     {
                                         // Dispensable counts are overwritten, one value per
                                         // denomination.
-                                        _inventaryDispensable[sum] = listCash[d].Piece;
+                                        _inventaryDispensable[faceValue] = listCash[d].Piece;
                                     }
                                     else if (listCash[d].devid == 2)
                                     {
-                                        _inventaryDispensable[sum] = listCash[d].Piece;
+                                        _inventaryDispensable[faceValue] = listCash[d].Piece;
                                     }
                                 }
                             }
@@ -979,19 +977,19 @@ namespace AutomaticCashManager.Glory
                             {
                                 for (int d = 0; d < listCash.Count; d++)
                                 {
-                                    float sum = listCash[d].fv;
-                                    sum /= 100;
-                                    if (!_inventary.ContainsKey(sum)) _inventary.TryAdd(sum, 0);
+                                    float faceValue = listCash[d].fv;
+                                    faceValue /= 100;
+                                    if (!_inventary.ContainsKey(faceValue)) _inventary.TryAdd(faceValue, 0);
 
                                     if (listCash[d].devid == 1)
                                     {
                                         // Totals are added up, because the same denomination can
                                         // come in more than one entry.
-                                        _inventary[sum] += listCash[d].Piece;
+                                        _inventary[faceValue] += listCash[d].Piece;
                                     }
                                     else if (listCash[d].devid == 2)
                                     {
-                                        _inventary[sum] += listCash[d].Piece;
+                                        _inventary[faceValue] += listCash[d].Piece;
                                     }
                                 }
                             }
@@ -1008,7 +1006,7 @@ namespace AutomaticCashManager.Glory
                         List<CashUnit> lstCashUnit = lstCashUnits[i].CashUnit;
                         if (lstCashUnits[i].devid == 1)  // Bank Note
                         {
-                            int v = 0;
+                            int colNote = 0;
                             // -1 means no unit of this group was read. A group left at -1 is
                             // stored as 0 below.
                             int mixNote = -1;
@@ -1026,7 +1024,7 @@ namespace AutomaticCashManager.Glory
                                     {
                                         for (int d = 0; d < lstDenom.Count; d++)
                                         {
-                                            v += lstDenom[d].Piece;
+                                            colNote += lstDenom[d].Piece;
                                         }
                                     }
                                 }
@@ -1078,7 +1076,7 @@ namespace AutomaticCashManager.Glory
                                 }
                             }
 
-                            _colNote = v;
+                            _colNote = colNote;
 
                             _mixNote = 0;
                             if (!(mixNote < 0))
@@ -1100,7 +1098,7 @@ namespace AutomaticCashManager.Glory
                         }
                         else if (lstCashUnits[i].devid == 2)  // Bank Coin
                         {
-                            int colcnt = -1;
+                            int colCoin = -1;
                             int mixCoin = -1;
                             for (int u = 0; u < lstCashUnit.Count; u++)
                             {
@@ -1110,11 +1108,11 @@ namespace AutomaticCashManager.Glory
                                 {
                                     if (!(st == 22))
                                     {
-                                        colcnt = 0;
+                                        colCoin = 0;
                                         List<Denomination> lstDenom = lstCashUnit[u].Denomination;
                                         for (int d = 0; d < lstDenom.Count; d++)
                                         {
-                                            colcnt += lstDenom[d].Piece;
+                                            colCoin += lstDenom[d].Piece;
                                         }
                                     }
                                 }
@@ -1133,9 +1131,9 @@ namespace AutomaticCashManager.Glory
                             }
 
                             _colCoinSum = 0;
-                            if (!(colcnt < 0))
+                            if (!(colCoin < 0))
                             {
-                                _colCoinSum = colcnt;
+                                _colCoinSum = colCoin;
                             }
 
                             _mixCoinSum = 0;
@@ -1210,7 +1208,7 @@ namespace AutomaticCashManager.Glory
 
         private void heartbeatEventHandler(HeartBeatEvent hb)
         {
-            _lastHertbeat = DateTime.Now;
+            _lastHeartbeat = DateTime.Now;
 
             Common.Helper.Logger.VerboseInfo("Heartbeat received.");
             Console.WriteLine("Heartbeat received at " + DateTime.Now.ToString("G") + ".");
@@ -1254,12 +1252,12 @@ namespace AutomaticCashManager.Glory
         /// <summary>
         /// Keeps only the latest text per device id, and also writes it to the log and the console.
         /// </summary>
-        private void setStatus(int i, string text)
+        private void setStatus(int devid, string text)
         {
-            if (!_statusDev.ContainsKey(i)) _statusDev.TryAdd(i, "");
-            _statusDev[i] = text;
-            Common.Helper.Logger.VerboseInfo(string.Format("DeviceID {0}: {1}", i, text));
-            Console.WriteLine(String.Format("DeviceID {0}: {1}", i, text));
+            if (!_statusDev.ContainsKey(devid)) _statusDev.TryAdd(devid, "");
+            _statusDev[devid] = text;
+            Common.Helper.Logger.VerboseInfo(string.Format("DeviceID {0}: {1}", devid, text));
+            Console.WriteLine(String.Format("DeviceID {0}: {1}", devid, text));
         }
         private void eventRemovedHandler(eventRemoved ev, int devid = 0)
         {
@@ -1268,8 +1266,8 @@ namespace AutomaticCashManager.Glory
         }
         private void eventStatusChangeHandler(eventStatusChange ev, int devid = 0)
         {
-            string position = getDeviceStatusIDString(ev.DeviceStatusID);
-            setStatus(devid, "StatusChange " + position);
+            string status = getDeviceStatusIDString(ev.DeviceStatusID);
+            setStatus(devid, "StatusChange " + status);
         }
         private void eventEmptyHandler(eventEmpty ev, int devid = 0)
         {
@@ -1362,15 +1360,15 @@ namespace AutomaticCashManager.Glory
         {
             int i = 0;
             // Only the first Cash entry is read, and First throws when the list is empty.
-            List<Denomination> DenominationList = ev.Cash.First().Denomination;
+            List<Denomination> denominations = ev.Cash.First().Denomination;
             setWarningLabel(3, "", "");
 
-            for (i = 0; i <= DenominationList.Count - 1; i++)
+            for (i = 0; i <= denominations.Count - 1; i++)
             {
                 Denomination objDenomination = null;
                 string devidString = null;
                 string fvString = null;
-                objDenomination = DenominationList[i];
+                objDenomination = denominations[i];
                 fvString = objDenomination.fv.ToString();
                 devidString = objDenomination.devid.ToString();
                 setWarningLabel(1, devidString, fvString);
