@@ -106,22 +106,22 @@ namespace AutomaticCashManager
             }
         }
 
-        private T sendRequest<T>(Request requestModel, string route, string methods = "POST", string contentType = "application/x-www-form-urlencoded") where T : Response
+        private T sendRequest<T>(Request requestModel, string route, string method = "POST", string contentType = "application/x-www-form-urlencoded") where T : Response
         {
             try
             {
-                if (methods == "GET")
+                if (method == "GET")
                 {
-                    var _request = WebRequest.Create(_url + route) as HttpWebRequest;
-                    _request.Timeout = 2000;
-                    _request.Method = methods;
-                    _request.ContentType = contentType;
+                    var webRequest = WebRequest.Create(_url + route) as HttpWebRequest;
+                    webRequest.Timeout = 2000;
+                    webRequest.Method = method;
+                    webRequest.ContentType = contentType;
                     if (route != "/api/user/Login")
-                        _request.Headers["Authorization"] = "Bearer " + _token;
+                        webRequest.Headers["Authorization"] = "Bearer " + _token;
 
-                    using var _response = _request.GetResponse() as HttpWebResponse;
+                    using var webResponse = webRequest.GetResponse() as HttpWebResponse;
 
-                    using var reader = new StreamReader(_response.GetResponseStream());
+                    using var reader = new StreamReader(webResponse.GetResponseStream());
                     var data = reader.ReadToEnd();
                     reader.Close();
 
@@ -133,20 +133,20 @@ namespace AutomaticCashManager
                     var contentBytes = Encoding.UTF8.GetBytes(data);
 
 
-                    var _request = WebRequest.Create(_url + route) as HttpWebRequest;
-                    _request.Timeout = 2000;
-                    _request.Method = methods;
-                    _request.ContentType = contentType;
-                    _request.ContentLength = contentBytes.Length;
+                    var webRequest = WebRequest.Create(_url + route) as HttpWebRequest;
+                    webRequest.Timeout = 2000;
+                    webRequest.Method = method;
+                    webRequest.ContentType = contentType;
+                    webRequest.ContentLength = contentBytes.Length;
                     if (route != "/api/user/Login")
-                        _request.Headers["Authorization"] = "Bearer " + _token;
+                        webRequest.Headers["Authorization"] = "Bearer " + _token;
 
-                    using var _stream = _request.GetRequestStream();
-                    _stream.Write(contentBytes, 0, contentBytes.Length);
-                    _stream.Close();
-                    using var _response = _request.GetResponse() as HttpWebResponse;
+                    using var stream = webRequest.GetRequestStream();
+                    stream.Write(contentBytes, 0, contentBytes.Length);
+                    stream.Close();
+                    using var webResponse = webRequest.GetResponse() as HttpWebResponse;
 
-                    using var reader = new StreamReader(_response.GetResponseStream());
+                    using var reader = new StreamReader(webResponse.GetResponseStream());
                     var response = reader.ReadToEnd();
                     reader.Close();
 
@@ -429,7 +429,7 @@ namespace AutomaticCashManager
                 {
                 };
 
-                var response = sendRequest<RebootResponse>(requestModel, "/api/utility/Reboot");
+                sendRequest<RebootResponse>(requestModel, "/api/utility/Reboot");
                 
                 return Task.FromResult(new OperationResult());
             }
@@ -485,9 +485,9 @@ namespace AutomaticCashManager
 
                         foreach (var item in levels.CashIn)
                         {
-                            if (_before.CashIn.TryGetValue(item.Key, out int ii))
+                            if (_before.CashIn.TryGetValue(item.Key, out int before))
                             {
-                                collect.AddCashIn(item.Key, item.Value - ii);
+                                collect.AddCashIn(item.Key, item.Value - before);
                             }
                             else
                             {
@@ -543,9 +543,9 @@ namespace AutomaticCashManager
 
                 foreach (var item in levels.CashIn)
                 {
-                    if (_before.CashIn.TryGetValue(item.Key, out var ii))
+                    if (_before.CashIn.TryGetValue(item.Key, out var before))
                     {
-                        collect.AddCashIn(item.Key, item.Value - ii);
+                        collect.AddCashIn(item.Key, item.Value - before);
                     }
                     else
                     {
@@ -608,9 +608,9 @@ namespace AutomaticCashManager
 
                 foreach (var item in after.CashIn)
                 {
-                    if (_before.CashIn.TryGetValue(item.Key, out int ii))
+                    if (_before.CashIn.TryGetValue(item.Key, out int before))
                     {
-                        result.AddCashIn(item.Key, item.Value - ii);
+                        result.AddCashIn(item.Key, item.Value - before);
                     }
                     else
                     {
@@ -643,11 +643,11 @@ namespace AutomaticCashManager
                         amount = Math.Round(request.TotalToSet * 100, 0).ToInt()
                     };
 
-                    var response1 = sendRequest<StartWithdrawalResponse>(requestModel, "/api/transaction/StartWithdrawal");
+                    var response = sendRequest<StartWithdrawalResponse>(requestModel, "/api/transaction/StartWithdrawal");
 
                     return Task.FromResult(new CashOutResponse(
-                                                (response1?.code ?? -1) == 0 ? null :
-                                                        new Exception($"code: {response1?.code} - {response1?.message}")));
+                                                (response?.code ?? -1) == 0 ? null :
+                                                        new Exception($"code: {response?.code} - {response?.message}")));
                 }
                 else
                 {
@@ -672,11 +672,11 @@ namespace AutomaticCashManager
 
                     requestModel.denominations = list.ToArray();
 
-                    var response1 = sendRequest<StartWithdrawalDenominationsResponse>(requestModel, "/api/transaction/StartWithdrawalDenominations");
+                    var response = sendRequest<StartWithdrawalDenominationsResponse>(requestModel, "/api/transaction/StartWithdrawalDenominations");
 
                     return Task.FromResult(new CashOutResponse(
-                                                (response1?.code ?? -1) == 0 ? null :
-                                                        new Exception($"code: {response1?.code} - {response1?.message}")));
+                                                (response?.code ?? -1) == 0 ? null :
+                                                        new Exception($"code: {response?.code} - {response?.message}")));
                 }
             }
             catch (Exception ex)
