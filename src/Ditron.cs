@@ -130,11 +130,11 @@ namespace AutomaticCashManager
                 {
                     if (CanceledPayment)
                     {
-                        // If the delete got no response, root2 is null and .Value throws, which
+                        // If the delete got no response, root is null and .Value throws, which
                         // the catch turns into an error. Any other non-zero resCode keeps the loop
                         // retrying the delete.
-                        deletePayment(_currId, out var root2);
-                        var resCode = root2.Value.GetProperty("resCode");
+                        deletePayment(_currId, out var root);
+                        var resCode = root.Value.GetProperty("resCode");
                         var result = resCode.ToString().Trim();
                         if (result == "0")
                         {
@@ -152,10 +152,10 @@ namespace AutomaticCashManager
                             return false;
                         }
 
-                        double tobePaid = 0;
+                        double toBePaid = 0;
                         double paid = 0;
                         double rest = 0;
-                        double NotDispensed = 0;
+                        double notDispensed = 0;
                         var transactionStatus = root.Value.GetProperty("transactionStatus");
                         var result = transactionStatus.GetString();
                         if (result.ToUpper() == "ABORTED")
@@ -164,15 +164,15 @@ namespace AutomaticCashManager
                             return false;
                         }
                         // Values arrive as text. Text that does not parse counts as 0.
-                        tobePaid = Math.Round(root.Value.GetProperty("toBePaid").ToString().Trim().ToDoubleOrNull() ?? 0, 2);
+                        toBePaid = Math.Round(root.Value.GetProperty("toBePaid").ToString().Trim().ToDoubleOrNull() ?? 0, 2);
                         paid = Math.Round(root.Value.GetProperty("paid").ToString().Trim().ToDoubleOrNull() ?? 0, 2);
-                        NotDispensed = Math.Round(root.Value.GetProperty("notDispensed").ToString().Trim().ToDoubleOrNull() ?? 0, 2);
+                        notDispensed = Math.Round(root.Value.GetProperty("notDispensed").ToString().Trim().ToDoubleOrNull() ?? 0, 2);
 
                         // Change due, never negative. For example, paid 20 and toBePaid 12.5 give
                         // rest 7.5, while an underpayment gives 0.
-                        rest = Math.Round(Math.Max((paid - tobePaid), 0), 2);
+                        rest = Math.Round(Math.Max((paid - toBePaid), 0), 2);
                         paymentResult.Insert = paid;
-                        UpdatePaymentEvent?.Invoke(tobePaid, paid, rest, NotDispensed);
+                        UpdatePaymentEvent?.Invoke(toBePaid, paid, rest, notDispensed);
                         if (result.ToUpper() == "TERMINATED")
                         {
                             ok = false;
@@ -180,7 +180,7 @@ namespace AutomaticCashManager
                             // On completion Insert is reported as the requested amount, replacing
                             // the paid value set above. The surplus is carried in Rest.
                             paymentResult.Insert = _lastPayment;
-                            paymentResult.NotDispensed = NotDispensed;
+                            paymentResult.NotDispensed = notDispensed;
                             paymentResult.Rest = rest;
                             return true;
                         }
@@ -200,15 +200,15 @@ namespace AutomaticCashManager
         /// Any failure, including error HTTP statuses (which make GetResponse throw), is logged,
         /// raised as ErrorResultEvent and returned as null. Each request has a 2000 ms timeout.
         /// </summary>
-        string sendRequest(string jsonRequest, string route, string methods = "POST", string contentType = "application/x-www-form-urlencoded")
+        string sendRequest(string jsonRequest, string route, string method = "POST", string contentType = "application/x-www-form-urlencoded")
         {
             try
             {
-                if (methods == "GET")
+                if (method == "GET")
                 {
                     HttpWebRequest httpWebRequest = WebRequest.Create(_url + route) as HttpWebRequest;
                     httpWebRequest.Timeout = 2000;
-                    httpWebRequest.Method = methods;
+                    httpWebRequest.Method = method;
                     httpWebRequest.ContentType = contentType;
                     // ASCII encoding turns characters outside ASCII in the user name or password
                     // into '?'.
@@ -227,7 +227,7 @@ namespace AutomaticCashManager
                     byte[] bytes = System.Text.Encoding.UTF8.GetBytes(jsonRequest);
                     HttpWebRequest httpWebRequest = WebRequest.Create(_url + route) as HttpWebRequest;
                     httpWebRequest.Timeout = 2000;
-                    httpWebRequest.Method = methods;
+                    httpWebRequest.Method = method;
                     httpWebRequest.ContentType = contentType;
                     httpWebRequest.ContentLength = bytes.Length;
                     string svcCredentials = Convert.ToBase64String(ASCIIEncoding.ASCII.GetBytes(_user + ":" + _password));
@@ -266,7 +266,7 @@ namespace AutomaticCashManager
                 {
                     // Delete results are ignored. One failed delete does not stop the rest or
                     // change the return value.
-                    deletePayment(payment.GetProperty("token").GetString(), out var root2);
+                    deletePayment(payment.GetProperty("token").GetString(), out _);
                 }
                 return true;
             }
@@ -314,7 +314,6 @@ namespace AutomaticCashManager
                 // Raw text sent as is, not produced by the serializer. It selects payments in the
                 // CREATED and CASH_IN states.
                 string requestObject = "{'statusList': ['CREATED','CASH_IN']}";
-                var options = new JsonSerializerOptions { WriteIndented = true };
                 var res = sendRequest(requestObject, "queryPayments", "POST", "application/x-www-form-urlencoded");
                 if (res == null)
                 {
